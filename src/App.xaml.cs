@@ -17,5 +17,18 @@ namespace M2MdiagnosticPlatform.Power
         {
             PowerScheduler.InitM2MDiagnosticCore();
         }
+
+        /// <summary>
+        /// Started with the argument "on", the program opens PowerOn in place of PowerOff. StartupUri
+        /// is read after base.OnStartup, so it is set before.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            if (e.Args.Length > 0 && e.Args[0] == "on")
+            {
+                StartupUri = new System.Uri("Gui/PowerOn.xaml", System.UriKind.Relative);
+            }
+            base.OnStartup(e);
+        }
     }
 }
