@@ -31,7 +31,7 @@ namespace M2MdiagnosticPlatform.Power.Tests
             {
                 Console.SetOut(original);
             }
-            return output.ToString();
+            return output.ToString().Replace("\r\n", "\n");
         }
 
         [Fact]
@@ -40,7 +40,7 @@ namespace M2MdiagnosticPlatform.Power.Tests
             bool result;
             string output = Run(PowerSupplyProbe.CHANNEL_1, true, true, out result);
             Assert.True(result);
-            Assert.Equal(":APPL CH1,12,1\n:OUTPut CH1,ON\n", output.Replace("\r\n", "\n"));
+            Assert.Equal(":APPL CH1,12,1\n:OUTPut CH1,ON\n", output);
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace M2MdiagnosticPlatform.Power.Tests
             bool result;
             string output = Run(PowerSupplyProbe.CHANNEL_1, false, true, out result);
             Assert.True(result);
-            Assert.Equal(":APPL CH1,0,0\n:OUTPut CH1,OFF\n", output.Replace("\r\n", "\n"));
+            Assert.Equal(":APPL CH1,0,0\n:OUTPut CH1,OFF\n", output);
         }
 
         [Theory]
@@ -60,7 +60,7 @@ namespace M2MdiagnosticPlatform.Power.Tests
             bool result;
             string output = Run(probe, true, true, out result);
             Assert.True(result);
-            Assert.Equal(":APPL " + channel + ",12,1\n:OUTPut " + channel + ",ON\n", output.Replace("\r\n", "\n"));
+            Assert.Equal(":APPL " + channel + ",12,1\n:OUTPut " + channel + ",ON\n", output);
         }
 
         [Fact]
